@@ -1,0 +1,8 @@
+namespace GymChallenge.Components
+{
+    using System;
+
+    internal class ParametrAttribute : Attribute
+    {
+    }
+}

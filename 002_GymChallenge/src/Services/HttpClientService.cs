@@ -1,0 +1,10 @@
+namespace GymChallenge.Services
+{
+	public class HttpClientService
+	{
+		public HttpClientService()
+		{
+
+		}
+	}
+}
