@@ -1,0 +1,7 @@
+namespace ClientModel
+{
+    public class StorageResponse
+    {
+        public string uri { get; set; } = string.Empty;
+    }
+}

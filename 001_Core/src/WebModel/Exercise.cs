@@ -1,0 +1,8 @@
+namespace WebModel
+{
+    public class Exercise
+    {
+        public int? ExerciseId { get; set; }
+        public string? Name { get; set; }
+    }
+}
