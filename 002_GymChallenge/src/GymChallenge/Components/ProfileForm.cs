@@ -1,5 +1,5 @@
 using ClientModel;
-using GymChallenge.Http;
+using GymChallenge.Helpers;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.AspNetCore.Components.Rendering;

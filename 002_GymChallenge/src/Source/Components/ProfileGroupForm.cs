@@ -4,12 +4,10 @@ using System.Collections.Generic;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Forms;
 using Syncfusion.Blazor.Popups;
-using Syncfusion.Blazor.Notifications;
 using Blazored.LocalStorage;
 using ClientModel;
 using Syncfusion.Blazor.Cards;
 using Syncfusion.Blazor.Grids;
-using Syncfusion.Blazor.Calendars;
 using Syncfusion.Blazor.DropDowns;
 using Syncfusion.Blazor.Inputs;
 
