@@ -145,7 +145,7 @@ namespace GymChallenge.Services
 		{
 			var storageKeys = await StorageHelper.Get<StorageKeys>(localStorage, appStoragesKeys);
 
-			if (storageKeys is null)
+			if (storageKeys is null && nameOfKey != appStorageKey)
 				throw new ArgumentNullException("Keys not found");
 
 			string key = nameOfKey switch
