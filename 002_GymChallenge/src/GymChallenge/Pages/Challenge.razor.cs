@@ -86,7 +86,7 @@ namespace GymChallenge.Pages
 
         protected override void OnAfterRender(bool firstRender)
         {
-            if (isReady && !isTabsRendered)
+            if (isReady && !isError && !isTabsRendered)
             {
                 RenderTabs();
                 isTabsRendered = true;

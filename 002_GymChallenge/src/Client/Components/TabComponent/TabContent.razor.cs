@@ -120,7 +120,7 @@ namespace GymChallenge.Components
                         builder.AddAttribute(87, "PropModel", Score);
                         builder.AddAttribute(88, "OnSave", EventCallback.Factory.Create<Score>(this, SaveScore));
                         builder.AddAttribute(89, "IsVisable", IsScoreFormVisible);
-                        builder.AddAttribute(90, "IsVisableChanged", EventCallback.Factory.Create<bool>(this, value => IsScoreFormVisible = value));
+                        builder.AddAttribute(90, "IsVisableChanged", EventCallback.Factory.Create<bool>(this, value => OnIsScoreFormVisibleChanged.InvokeAsync(IsScoreFormVisible = value)));
                         builder.CloseComponent();
                     }
                     else
