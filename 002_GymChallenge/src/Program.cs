@@ -3,13 +3,11 @@ using System.Net.Http;
 using Blazored.LocalStorage;
 using GymChallenge;
 using GymChallenge.Services;
-using Microsoft.AspNetCore.Components.Web;
 using Microsoft.AspNetCore.Components.WebAssembly.Hosting;
 using Microsoft.Extensions.DependencyInjection;
 
 var builder = WebAssemblyHostBuilder.CreateDefault(args);
 builder.RootComponents.Add<App>("#app");
-builder.RootComponents.Add<HeadOutlet>("head::after");
 
 builder.Services.AddScoped(sp => new HttpClient { BaseAddress = new Uri(builder.Configuration["StorageUrl"]!) });
 builder.Services.AddBlazoredLocalStorage();
