@@ -53,6 +53,7 @@ namespace GymChallenge.Tests
             await Click(page, "Import");
 
             Assert.Equal("The import failed.", page.Find(".alert").TextContent);
+            Assert.DoesNotContain(page.FindAll("button"), b => b.TextContent.Trim() == "Add group");
         }
 
         [Theory]
