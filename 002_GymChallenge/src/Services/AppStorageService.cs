@@ -222,6 +222,15 @@ namespace GymChallenge.Services
 
 		public async Task<bool> ImportAppKey(string key)
 		{
+			var oldKey = await GetAppKey().ConfigureAwait(false);
+			var oldKeys = await GetAppStoragesKeys().ConfigureAwait(false);
+			var oldProfiles = await GetProfiles().ConfigureAwait(false);
+			var oldGroups = await GetGroups().ConfigureAwait(false);
+			var oldExercises = await GetExercises().ConfigureAwait(false);
+			var oldProfileGroups = await GetProfileGroups().ConfigureAwait(false);
+			var oldExerciseGroups = await GetExerciseGroups().ConfigureAwait(false);
+			var oldScores = await GetScores().ConfigureAwait(false);
+
 			try
 			{
 				await StorageHelper.Set<string>(localStorage, appStorageKey, key).ConfigureAwait(false);
@@ -251,6 +260,15 @@ namespace GymChallenge.Services
 			}
 			catch (Exception)
 			{
+				await StorageHelper.Set<string>(localStorage, appStorageKey, oldKey).ConfigureAwait(false);
+				await StorageHelper.Set<StorageKeys?>(localStorage, appStoragesKeys, oldKeys).ConfigureAwait(false);
+				await SetProfiles(oldProfiles).ConfigureAwait(false);
+				await SetGroups(oldGroups).ConfigureAwait(false);
+				await SetExercises(oldExercises).ConfigureAwait(false);
+				await SetProfileGroups(oldProfileGroups).ConfigureAwait(false);
+				await SetExerciseGroups(oldExerciseGroups).ConfigureAwait(false);
+				await SetScores(oldScores).ConfigureAwait(false);
+
 				return false;
 			}
 		}

@@ -56,6 +56,18 @@ namespace GymChallenge.Tests
             Assert.DoesNotContain(page.FindAll("button"), b => b.TextContent.Trim() == "Add group");
         }
 
+        [Fact]
+        public async Task ImportWithAnUnknownKeyKeepsTheStorageOfThisBrowser()
+        {
+            var page = await CreateStorage();
+            var key = page.Find(".storage-key").TextContent;
+            await Type(page.Find("input"), "unknown");
+            await Click(page, "Import");
+
+            Assert.Equal(key, page.Find(".storage-key").TextContent);
+            Assert.Equal(key, Render<Home>().Find(".storage-key").TextContent);
+        }
+
         [Theory]
         [InlineData("Add group", "groups")]
         [InlineData("Add profile", "profiles")]
