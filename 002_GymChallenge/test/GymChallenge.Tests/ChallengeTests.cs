@@ -156,8 +156,8 @@ namespace GymChallenge.Tests
             await AddProfile(page, 1, 80);
             await AddProfile(page, 2, 100);
 
-            await page.FindAll(".e-content tbody th button")[1].ClickAsync(new());
-            Assert.StartsWith("1 Anna", Rows(page).Single());
+            await page.FindAll(".e-content tbody th button")[0].ClickAsync(new());
+            Assert.StartsWith("2 Ben", Rows(page).Single());
 
             await page.FindAll(".e-toolbar-item")[1].MouseDownAsync(new());
             await page.FindAll(".e-toolbar-item")[1].QuerySelector("button")!.ClickAsync(new());
@@ -165,7 +165,15 @@ namespace GymChallenge.Tests
 
             var reloaded = Render<Challenge>(p => p.Add(x => x.GroupId, 1));
             Assert.Equal(new[] { "Bench" }, Tabs(reloaded));
-            Assert.StartsWith("1 Anna", Rows(reloaded).Single());
+            Assert.StartsWith("2 Ben", Rows(reloaded).Single());
+
+            // Added after a removal: a new id, so removing the tab again removes that exercise, not another.
+            await AddProfile(page, 1, 70);
+            await AddExercise(page, 1, 60);
+            await page.FindAll(".e-toolbar-item")[0].MouseDownAsync(new());
+            await page.FindAll(".e-toolbar-item")[0].QuerySelector("button")!.ClickAsync(new());
+            Assert.Equal(new[] { 2, 3 }, (await StorageService.GetHttpProfileGroups()).Select(x => x.ProfileGroupId));
+            Assert.Equal(new[] { "Bench" }, Tabs(Render<Challenge>(p => p.Add(x => x.GroupId, 1))));
         }
     }
 }

@@ -129,7 +129,7 @@ namespace GymChallenge.Pages
 
         void CreateProfileGroup()
         {
-            profileGroup = new ProfileGroup { ProfileGroupId = profileGroups.Count + 1, GroupId = group.GroupId };
+            profileGroup = new ProfileGroup { ProfileGroupId = profileGroups.Select(x => x.ProfileGroupId).DefaultIfEmpty().Max() + 1, GroupId = group.GroupId };
             IsProfileGroupFormVissable = true;
         }
 
@@ -150,7 +150,7 @@ namespace GymChallenge.Pages
 
         void CreateExerciseGroup()
         {
-            exerciseGroup = new ExerciseGroup { ExerciseGroupId = exerciseGroups.Count + 1, GroupId = group.GroupId };
+            exerciseGroup = new ExerciseGroup { ExerciseGroupId = exerciseGroups.Select(x => x.ExerciseGroupId).DefaultIfEmpty().Max() + 1, GroupId = group.GroupId };
             IsExerciseGroupFormVissable = true;
         }
 
