@@ -261,7 +261,7 @@ namespace GymChallenge.Services
 			catch (Exception)
 			{
 				await StorageHelper.Set<string>(localStorage, appStorageKey, oldKey).ConfigureAwait(false);
-				await StorageHelper.Set<StorageKeys?>(localStorage, appStoragesKeys, oldKeys).ConfigureAwait(false);
+				await StorageHelper.Set<StorageKeys>(localStorage, appStoragesKeys, oldKeys).ConfigureAwait(false);
 				await SetProfiles(oldProfiles).ConfigureAwait(false);
 				await SetGroups(oldGroups).ConfigureAwait(false);
 				await SetExercises(oldExercises).ConfigureAwait(false);
