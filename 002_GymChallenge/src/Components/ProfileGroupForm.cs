@@ -1,4 +1,3 @@
-#line hidden
 using System;
 using System.Collections.Generic;
 using Microsoft.AspNetCore.Components;
@@ -19,74 +18,24 @@ namespace GymChallenge.Components
 
         protected override void BuildRenderTree(global::Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder)
         {
-#nullable restore
-#line 1 ""
 __builder.OpenElement(0, "div");
-__builder.AddAttribute(1, "class", 
-#nullable restore
-#line 3 ""
-                        IsVisable ? "modal-open" : ""
-
-#line default
-#line hidden
-#nullable disable
-);
+__builder.AddAttribute(1, "class", IsVisable ? "modal-open" : "");
 __builder.AddMarkupContent(2, "\r\n    ");
 __builder.OpenComponent<global::Microsoft.AspNetCore.Components.Forms.EditForm>(3);
-__builder.AddAttribute(4, "Model", 
-#nullable restore
-#line 4 ""
-                          PropModel
-
-#line default
-#line hidden
-#nullable disable
-);
+__builder.AddAttribute(4, "Model", PropModel);
 __builder.AddAttribute(5, "ChildContent", (global::Microsoft.AspNetCore.Components.RenderFragment<global::Microsoft.AspNetCore.Components.Forms.EditContext>)((formContext) => (__builder2) => {
 __builder2.AddMarkupContent(6, "\r\n        ");
 __builder2.OpenComponent<global::Syncfusion.Blazor.Popups.SfDialog>(7);
-__builder2.AddAttribute(8, "IsModal", 
-#nullable restore
-#line 6 ""
-                           true
-
-#line default
-#line hidden
-#nullable disable
-);
-__builder2.AddAttribute(9, "ShowCloseIcon", 
-#nullable restore
-#line 6 ""
-                                                  true
-
-#line default
-#line hidden
-#nullable disable
-);
+__builder2.AddAttribute(8, "IsModal", true);
+__builder2.AddAttribute(9, "ShowCloseIcon", true);
 __builder2.AddAttribute(10, "CssClass", "modal-responsive");
-__builder2.AddAttribute(11, "Visible", 
-#nullable restore
-#line 6 ""
-                                                                               IsVisable
-
-#line default
-#line hidden
-#nullable disable
-);
+__builder2.AddAttribute(11, "Visible", IsVisable);
 __builder2.AddAttribute(12, "VisibleChanged", global::Microsoft.AspNetCore.Components.EventCallback.Factory.Create<System.Boolean>(this, global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.CreateInferredEventCallback(this, __value => IsVisable = __value, IsVisable)));
 __builder2.AddAttribute(13, "VisibleExpression", (global::System.Linq.Expressions.Expression<global::System.Func<System.Boolean>>)(() => IsVisable));
 __builder2.AddAttribute(14, "ChildContent", (global::Microsoft.AspNetCore.Components.RenderFragment)((__builder3) => {
 __builder3.AddMarkupContent(15, "\r\n            ");
 __builder3.OpenComponent<global::Syncfusion.Blazor.Popups.DialogEvents>(16);
-__builder3.AddAttribute(17, "OnClose", global::Microsoft.AspNetCore.Components.EventCallback.Factory.Create<global::Syncfusion.Blazor.Popups.BeforeCloseEventArgs>(this, 
-#nullable restore
-#line 7 ""
-                                                        CloseForm
-
-#line default
-#line hidden
-#nullable disable
-));
+__builder3.AddAttribute(17, "OnClose", global::Microsoft.AspNetCore.Components.EventCallback.Factory.Create<global::Syncfusion.Blazor.Popups.BeforeCloseEventArgs>(this, CloseForm));
 __builder3.CloseComponent();
 __builder3.AddMarkupContent(18, "\r\n            ");
 __builder3.OpenComponent<global::Syncfusion.Blazor.Popups.DialogTemplates>(19);
@@ -117,24 +66,8 @@ __builder4.AddAttribute(36, "class", "col-md-6 pt-3");
 __builder4.AddMarkupContent(37, "\r\n                                ");
 __builder4.OpenComponent<global::Syncfusion.Blazor.DropDowns.SfDropDownList<System.Int32, global::ClientModel.Profile>>(38);
 __builder4.AddAttribute(39, "Placeholder", "Select profile...");
-__builder4.AddAttribute(40, "DataSource", 
-#nullable restore
-#line 21 ""
-                                                                              Profiles
-
-#line default
-#line hidden
-#nullable disable
-);
-__builder4.AddAttribute(41, "Value", 
-#nullable restore
-#line 21 ""
-                                                                                                   PropModel.ProfileId
-
-#line default
-#line hidden
-#nullable disable
-);
+__builder4.AddAttribute(40, "DataSource", Profiles);
+__builder4.AddAttribute(41, "Value", PropModel.ProfileId);
 __builder4.AddAttribute(42, "ValueChanged", global::Microsoft.AspNetCore.Components.EventCallback.Factory.Create<System.Int32>(this, global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.CreateInferredEventCallback(this, __value => PropModel.ProfileId = __value, PropModel.ProfileId)));
 __builder4.AddAttribute(43, "ValueExpression", (global::System.Linq.Expressions.Expression<global::System.Func<System.Int32>>)(() => PropModel.ProfileId));
 __builder4.AddAttribute(44, "ChildContent", (global::Microsoft.AspNetCore.Components.RenderFragment)((__builder5) => {
@@ -164,24 +97,8 @@ __builder4.AddAttribute(60, "class", "col-md-6");
 __builder4.AddMarkupContent(61, "\r\n                                ");
 __builder4.OpenComponent<global::Syncfusion.Blazor.Inputs.SfNumericTextBox<System.Int32>>(62);
 __builder4.AddAttribute(63, "Placeholder", "Age");
-__builder4.AddAttribute(64, "FloatLabelType", 
-#nullable restore
-#line 30 ""
-                                                                  FloatLabelType.Always
-
-#line default
-#line hidden
-#nullable disable
-);
-__builder4.AddAttribute(65, "Value", 
-#nullable restore
-#line 30 ""
-                                                                                        PropModel.Age
-
-#line default
-#line hidden
-#nullable disable
-);
+__builder4.AddAttribute(64, "FloatLabelType", FloatLabelType.Always);
+__builder4.AddAttribute(65, "Value", PropModel.Age);
 __builder4.AddAttribute(66, "ValueChanged", global::Microsoft.AspNetCore.Components.EventCallback.Factory.Create<System.Int32>(this, global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.CreateInferredEventCallback(this, __value => PropModel.Age = __value, PropModel.Age)));
 __builder4.AddAttribute(67, "ValueExpression", (global::System.Linq.Expressions.Expression<global::System.Func<System.Int32>>)(() => PropModel.Age));
 __builder4.CloseComponent();
@@ -207,24 +124,8 @@ __builder4.AddAttribute(82, "class", "col-md-6 mb-3");
 __builder4.AddMarkupContent(83, "\r\n                                ");
 __builder4.OpenComponent<global::Syncfusion.Blazor.Inputs.SfNumericTextBox<System.Double>>(84);
 __builder4.AddAttribute(85, "Placeholder", "Weight (ks)");
-__builder4.AddAttribute(86, "FloatLabelType", 
-#nullable restore
-#line 39 ""
-                                                                  FloatLabelType.Always
-
-#line default
-#line hidden
-#nullable disable
-);
-__builder4.AddAttribute(87, "Value", 
-#nullable restore
-#line 39 ""
-                                                                                        PropModel.Weight
-
-#line default
-#line hidden
-#nullable disable
-);
+__builder4.AddAttribute(86, "FloatLabelType", FloatLabelType.Always);
+__builder4.AddAttribute(87, "Value", PropModel.Weight);
 __builder4.AddAttribute(88, "ValueChanged", global::Microsoft.AspNetCore.Components.EventCallback.Factory.Create<System.Double>(this, global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.CreateInferredEventCallback(this, __value => PropModel.Weight = __value, PropModel.Weight)));
 __builder4.AddAttribute(89, "ValueExpression", (global::System.Linq.Expressions.Expression<global::System.Func<System.Double>>)(() => PropModel.Weight));
 __builder4.CloseComponent();
@@ -245,24 +146,8 @@ __builder4.AddAttribute(100, "class", "col-md-6 mb-3");
 __builder4.AddMarkupContent(101, "\r\n                                ");
 __builder4.OpenComponent<global::Syncfusion.Blazor.Inputs.SfNumericTextBox<System.Double>>(102);
 __builder4.AddAttribute(103, "Placeholder", "Height (cm)");
-__builder4.AddAttribute(104, "FloatLabelType", 
-#nullable restore
-#line 47 ""
-                                                                  FloatLabelType.Always
-
-#line default
-#line hidden
-#nullable disable
-);
-__builder4.AddAttribute(105, "Value", 
-#nullable restore
-#line 47 ""
-                                                                                        PropModel.Height
-
-#line default
-#line hidden
-#nullable disable
-);
+__builder4.AddAttribute(104, "FloatLabelType", FloatLabelType.Always);
+__builder4.AddAttribute(105, "Value", PropModel.Height);
 __builder4.AddAttribute(106, "ValueChanged", global::Microsoft.AspNetCore.Components.EventCallback.Factory.Create<System.Double>(this, global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.CreateInferredEventCallback(this, __value => PropModel.Height = __value, PropModel.Height)));
 __builder4.AddAttribute(107, "ValueExpression", (global::System.Linq.Expressions.Expression<global::System.Func<System.Double>>)(() => PropModel.Height));
 __builder4.CloseComponent();
@@ -297,15 +182,7 @@ __builder4.AddAttribute(125, "ChildContent", (global::Microsoft.AspNetCore.Compo
 __builder5.AddMarkupContent(126, "\r\n                    ");
 __builder5.OpenComponent<global::Syncfusion.Blazor.Popups.DialogButtonModel>(127);
 __builder5.AddAttribute(128, "Content", "Save");
-__builder5.AddAttribute(129, "IsPrimary", 
-#nullable restore
-#line 59 ""
-                                                                           true
-
-#line default
-#line hidden
-#nullable disable
-);
+__builder5.AddAttribute(129, "IsPrimary", true);
 __builder5.CloseComponent();
 __builder5.AddMarkupContent(130, "\r\n                ");
 }
@@ -313,15 +190,7 @@ __builder5.AddMarkupContent(130, "\r\n                ");
 __builder4.CloseComponent();
 __builder4.AddMarkupContent(131, "\r\n                ");
 __builder4.OpenComponent<global::Syncfusion.Blazor.Popups.DialogButton>(132);
-__builder4.AddAttribute(133, "OnClick", global::Microsoft.AspNetCore.Components.EventCallback.Factory.Create<System.Object>(this, 
-#nullable restore
-#line 60 ""
-                                              CloseForm
-
-#line default
-#line hidden
-#nullable disable
-));
+__builder4.AddAttribute(133, "OnClick", global::Microsoft.AspNetCore.Components.EventCallback.Factory.Create<System.Object>(this, CloseForm));
 __builder4.AddAttribute(134, "ChildContent", (global::Microsoft.AspNetCore.Components.RenderFragment)((__builder5) => {
 __builder5.AddMarkupContent(135, "\r\n                    ");
 __builder5.OpenComponent<global::Syncfusion.Blazor.Popups.DialogButtonModel>(136);
@@ -345,9 +214,6 @@ __builder2.AddMarkupContent(141, "\r\n\r\n    ");
 __builder.CloseComponent();
 __builder.AddMarkupContent(142, "\r\n");
 __builder.CloseElement();
-#line default
-#line hidden
-#nullable disable
         }
     }
 }
