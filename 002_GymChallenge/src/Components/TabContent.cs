@@ -220,13 +220,11 @@ namespace GymChallenge.Components
 
         private List<ProfileGroup> GetProfileInfo(int profileId)
         {
-            var src = ProfileGroups.Where(x => x.GroupId == Group.GroupId && x.ProfileId == profileId).ToList();
-            return src;
+            return ProfileGroups.Where(x => x.GroupId == Group.GroupId && x.ProfileId == profileId).ToList();
         }
         private List<Score> GetScore(Profile person, ExerciseGroup exer, Group gro)
         {
-            var src = Scores.Where(x => x.GroupId == gro.GroupId && x.ProfileId == person.ProfileId && x.ExerciseId == exer.ExerciseId && x.ExerciseGroupId == exer.ExerciseGroupId).ToList();
-            return src;
+            return Scores.Where(x => x.GroupId == gro.GroupId && x.ProfileId == person.ProfileId && x.ExerciseId == exer.ExerciseId && x.ExerciseGroupId == exer.ExerciseGroupId).ToList();
         }
 
         private double GetRequiredWeight(Profile preson, ExerciseGroup eg)
@@ -238,9 +236,7 @@ namespace GymChallenge.Components
                 Console.WriteLine($"ProfileGroup not found for Person: {preson.ProfileId} - {preson.Name} && ExerciseGroup: {eg.GroupId}");
             }
 
-            double weight = (profileGroup?.Weight * eg.ProcentageWeight / 100).GetValueOrDefault();
-
-            return weight;
+            return (profileGroup?.Weight * eg.ProcentageWeight / 100).GetValueOrDefault();
         }
 
         private string GetWeightDistribution(double requiredWeight)

@@ -17,7 +17,7 @@ namespace GymChallenge.Helpers
 
         public static async Task Update<T>(HttpClient httpClient, string uriId, T value)
         {
-            var res = await httpClient.PutAsJsonAsync<T>("items/" + uriId, value);
+            await httpClient.PutAsJsonAsync<T>("items/" + uriId, value);
         }
 
         public static async Task<StorageResponse> Create<T>(HttpClient httpClient, T value)

@@ -9,8 +9,7 @@ namespace GymChallenge.Helpers
     {
         public static async Task<T> Get<T>(ILocalStorageService localStorage, string name)
         {
-            var data = await localStorage.GetItemAsync<T>(name);
-            return data;
+            return await localStorage.GetItemAsync<T>(name);
         }
 
         public static async Task Set<T>(ILocalStorageService localStorage, string name, T value)

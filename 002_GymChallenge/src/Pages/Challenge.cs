@@ -96,27 +96,22 @@ namespace GymChallenge.Pages
 
         private async Task LoadProfiles()
         {
-            List<ProfileGroup>? tempProfileGrous = await storageService.GetHttpProfileGroups().ConfigureAwait(false);
-            profileGroups = tempProfileGrous;
+            profileGroups = await storageService.GetHttpProfileGroups().ConfigureAwait(false);
 
-            List<Profile>? tempProfiles = await storageService.GetHttpProfiles().ConfigureAwait(false);
-            profiles = tempProfiles;
+            profiles = await storageService.GetHttpProfiles().ConfigureAwait(false);
 
         }
 
         private async Task LoadExercises()
         {
-            List<ExerciseGroup>? tempExerciseGrous = await storageService.GetHttpExerciseGroups().ConfigureAwait(false);
-            exerciseGroups = tempExerciseGrous;
+            exerciseGroups = await storageService.GetHttpExerciseGroups().ConfigureAwait(false);
 
-            List<Exercise>? tempExercises = await storageService.GetHttpExercises().ConfigureAwait(false);
-            exercises = tempExercises;
+            exercises = await storageService.GetHttpExercises().ConfigureAwait(false);
         }
 
         private async Task LoadScores()
         {
-            List<Score>? tempScores = await storageService.GetHttpScores().ConfigureAwait(false);
-            scores = tempScores;
+            scores = await storageService.GetHttpScores().ConfigureAwait(false);
         }
 
         void SetError()

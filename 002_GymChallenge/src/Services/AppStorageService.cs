@@ -122,9 +122,7 @@ namespace GymChallenge.Services
 
 		public async Task<StorageKeys?> GetAppStoragesKeys()
 		{
-			var keys = await StorageHelper.Get<StorageKeys>(localStorage, appStoragesKeys);
-
-			return keys;
+			return await StorageHelper.Get<StorageKeys>(localStorage, appStoragesKeys);
 		}
 
 		private string ParseFromResponseKey(StorageResponse response)
@@ -162,9 +160,7 @@ namespace GymChallenge.Services
 
 			if (!string.IsNullOrEmpty(key))
 			{
-				var httpResponse = await HttpHelper.Get<T>(httpClient, key);
-
-				return httpResponse;
+				return await HttpHelper.Get<T>(httpClient, key);
 			}
 			else
 			{
