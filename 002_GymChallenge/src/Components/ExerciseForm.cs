@@ -49,7 +49,7 @@ namespace GymChallenge.Components
             builder.OpenElement(0, "div");
             builder.AddAttribute(1, "class", IsVisable ? "modal-open" : "");
             builder.OpenComponent<EditForm>(3);
-            builder.AddAttribute(4, "Model", (object)Exercise);
+            builder.AddAttribute(4, "Model", Exercise);
             builder.AddAttribute(5, "ChildContent", (RenderFragment<EditContext>)(formContext => formBuilder =>
             {
                 formBuilder.OpenComponent<SfDialog>(7);
@@ -62,7 +62,7 @@ namespace GymChallenge.Components
                 formBuilder.AddAttribute(14, "ChildContent", (RenderFragment)(dialogBuilder =>
                 {
                     dialogBuilder.OpenComponent<DialogEvents>(16);
-                    dialogBuilder.AddAttribute(17, "OnClose", EventCallback.Factory.Create<BeforeCloseEventArgs>(this, new Func<Task>(CloseForm)));
+                    dialogBuilder.AddAttribute(17, "OnClose", EventCallback.Factory.Create<BeforeCloseEventArgs>(this, CloseForm));
                     dialogBuilder.CloseComponent();
 
                     dialogBuilder.OpenComponent<DialogTemplates>(19);
@@ -109,7 +109,7 @@ namespace GymChallenge.Components
                     dialogBuilder.AddAttribute(56, "ChildContent", (RenderFragment)(buttonsBuilder =>
                     {
                         buttonsBuilder.OpenComponent<DialogButton>(58);
-                        buttonsBuilder.AddAttribute(59, "OnClick", EventCallback.Factory.Create<object>(this, new Func<Task>(() => HandleValidSubmit(formContext))));
+                        buttonsBuilder.AddAttribute(59, "OnClick", EventCallback.Factory.Create<object>(this, () => HandleValidSubmit(formContext)));
                         buttonsBuilder.AddAttribute(60, "ChildContent", (RenderFragment)(saveBuilder =>
                         {
                             saveBuilder.OpenComponent<DialogButtonModel>(62);
@@ -120,7 +120,7 @@ namespace GymChallenge.Components
                         buttonsBuilder.CloseComponent();
 
                         buttonsBuilder.OpenComponent<DialogButton>(67);
-                        buttonsBuilder.AddAttribute(68, "OnClick", EventCallback.Factory.Create<object>(this, new Func<Task>(CloseForm)));
+                        buttonsBuilder.AddAttribute(68, "OnClick", EventCallback.Factory.Create<object>(this, CloseForm));
                         buttonsBuilder.AddAttribute(69, "ChildContent", (RenderFragment)(closeBuilder =>
                         {
                             closeBuilder.OpenComponent<DialogButtonModel>(71);

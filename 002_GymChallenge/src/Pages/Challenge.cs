@@ -302,7 +302,7 @@ namespace GymChallenge.Pages
                 exerciseGroups.Remove(egToRemove);
                 await storageService.UpdateHttpExerciseGroups(exerciseGroups).ConfigureAwait(false);
                 await storageService.SetExerciseGroups(exerciseGroups).ConfigureAwait(false);
-                await TabsObj.RemoveTab(Convert.ToInt32(TabsObj.SelectedItem)).ConfigureAwait(false);
+                await TabsObj.RemoveTab(TabsObj.SelectedItem).ConfigureAwait(false);
             }
         }
 
@@ -467,12 +467,10 @@ namespace GymChallenge.Pages
                             headerBuilder.OpenComponent<GymChallenge.Components.TabHeader>(0);
                             headerBuilder.AddAttribute(1, "ExerciseGroup", workExer);
                             headerBuilder.AddAttribute(2, "Exercises", exercises);
-                            headerBuilder.AddAttribute(3, "OnRemoveExercise", EventCallback.Factory.Create<int>(this, new Func<int, Task>(RemoveExercise)));
+                            headerBuilder.AddAttribute(3, "OnRemoveExercise", EventCallback.Factory.Create<int>(this, RemoveExercise));
                             headerBuilder.CloseComponent();
                         }));
                     },
-#pragma warning restore BL0005 // Component parameter should not be set outside of its component.
-#pragma warning disable BL0005 // Component parameter should not be set outside of its component.
                     ContentTemplate = (builder) =>
                     {
                         builder.AddContent(1, (RenderFragment)(contentBuilder =>
@@ -485,9 +483,9 @@ namespace GymChallenge.Pages
                             contentBuilder.AddAttribute(5, "Exercises", exercises);
                             contentBuilder.AddAttribute(6, "ExerciseGroups", exerciseGroups);
                             contentBuilder.AddAttribute(7, "Scores", scores);
-                            contentBuilder.AddAttribute(8, "OnScoreSave", EventCallback.Factory.Create<Score>(this, new Func<Score, Task>(SaveScore)));
-                            contentBuilder.AddAttribute(9, "OnRemoveProfile", EventCallback.Factory.Create<int>(this, new Func<int, Task>(RemoveProfile)));
-                            contentBuilder.AddAttribute(10, "OnCreateScore", EventCallback.Factory.Create<(Profile, Exercise, Group)>(this, new Action<(Profile, Exercise, Group)>(CreateScore)));
+                            contentBuilder.AddAttribute(8, "OnScoreSave", EventCallback.Factory.Create<Score>(this, SaveScore));
+                            contentBuilder.AddAttribute(9, "OnRemoveProfile", EventCallback.Factory.Create<int>(this, RemoveProfile));
+                            contentBuilder.AddAttribute(10, "OnCreateScore", EventCallback.Factory.Create<(Profile, Exercise, Group)>(this, CreateScore));
                             contentBuilder.AddAttribute(11, "Score", score);
                             contentBuilder.AddAttribute(12, "OnScoreChanged", EventCallback.Factory.Create<Score>(this, value => { score = value; }));
                             contentBuilder.AddAttribute(13, "IsScoreFormVisible", IsScoreFormVissable);
@@ -526,12 +524,10 @@ namespace GymChallenge.Pages
                             headerBuilder.OpenComponent<GymChallenge.Components.TabHeader>(0);
                             headerBuilder.AddAttribute(1, "ExerciseGroup", workExer);
                             headerBuilder.AddAttribute(2, "Exercises", exercises);
-                            headerBuilder.AddAttribute(3, "OnRemoveExercise", EventCallback.Factory.Create<int>(this, new Func<int, Task>(RemoveExercise)));
+                            headerBuilder.AddAttribute(3, "OnRemoveExercise", EventCallback.Factory.Create<int>(this, RemoveExercise));
                             headerBuilder.CloseComponent();
                         }));
                     },
-#pragma warning restore BL0005 // Component parameter should not be set outside of its component.
-#pragma warning disable BL0005 // Component parameter should not be set outside of its component.
                     ContentTemplate = (builder) =>
                     {
                         builder.AddContent(1, (RenderFragment)(contentBuilder =>
@@ -544,9 +540,9 @@ namespace GymChallenge.Pages
                             contentBuilder.AddAttribute(5, "Exercises", exercises);
                             contentBuilder.AddAttribute(6, "ExerciseGroups", exerciseGroups);
                             contentBuilder.AddAttribute(7, "Scores", scores);
-                            contentBuilder.AddAttribute(8, "OnScoreSave", EventCallback.Factory.Create<Score>(this, new Func<Score, Task>(SaveScore)));
-                            contentBuilder.AddAttribute(9, "OnRemoveProfile", EventCallback.Factory.Create<int>(this, new Func<int, Task>(RemoveProfile)));
-                            contentBuilder.AddAttribute(10, "OnCreateScore", EventCallback.Factory.Create<(Profile, Exercise, Group)>(this, new Action<(Profile, Exercise, Group)>(CreateScore)));
+                            contentBuilder.AddAttribute(8, "OnScoreSave", EventCallback.Factory.Create<Score>(this, SaveScore));
+                            contentBuilder.AddAttribute(9, "OnRemoveProfile", EventCallback.Factory.Create<int>(this, RemoveProfile));
+                            contentBuilder.AddAttribute(10, "OnCreateScore", EventCallback.Factory.Create<(Profile, Exercise, Group)>(this, CreateScore));
                             contentBuilder.AddAttribute(11, "Score", score);
                             contentBuilder.AddAttribute(12, "OnScoreChanged", EventCallback.Factory.Create<Score>(this, value => { score = value; }));
                             contentBuilder.AddAttribute(13, "IsScoreFormVisible", IsScoreFormVissable);
