@@ -45,7 +45,7 @@ namespace GymChallenge.Tests
             page.FindAll(".e-toolbar-item").Select(x => x.TextContent.Trim()).ToArray();
 
         private static string[] Rows(IRenderedComponent<Challenge> page) =>
-            page.FindAll(".e-content tbody tr").Select(x => string.Join(" ", x.TextContent.Split((char[]?)null, System.StringSplitOptions.RemoveEmptyEntries))).ToArray();
+            page.FindAll(".e-content tbody tr").Select(x => string.Join(" ", x.TextContent.Split((char[])null, System.StringSplitOptions.RemoveEmptyEntries))).ToArray();
 
         [Fact]
         public async Task LoadsTheGroupFromTheStorageService()
